@@ -1,0 +1,10 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class finalJogo : MonoBehaviour {
+    public GameObject parabens;
+
+    public void Parabens() {
+        parabens.SetActive(true);
+    }
+}
