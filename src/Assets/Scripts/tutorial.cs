@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class tutorial : MonoBehaviour
+{
+    public static bool tuto;
+}
