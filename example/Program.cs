@@ -21,8 +21,8 @@ public static class Program {
         for (int frame = 1; frame <= seconds * 60; frame++) {
             if (frame % 80 == 0) Host.Press("Pulo");
             if (frame % 80 == 10) Host.Release("Pulo");
-            if (frame % 45 == 0) Host.Press("Ataque");
-            if (frame % 45 == 5) Host.Release("Ataque");
+            if (frame % 100 == 0) Host.Press("Ataque");
+            if (frame % 100 == 5) Host.Release("Ataque");
             Host.Frame(Frame);
             var ninja = UnityEngine.Object.FindObjectOfType<MoveJogador>();
             var vida = ninja.GetComponent<tiraLife>();

@@ -285,7 +285,9 @@ public static class Scenes {
     }
 
     static GameObject Shot(string name) {
-        return Thing(name, null, 1, 0.3f, true, 0);
+        var tiro = Thing(name, null, 1, 0.3f, true, 0);
+        tiro.AddComponent<tiroMove>();
+        return tiro;
     }
 
     static GameObject Cactus(string name, string tipo, GameObject mensagem) {

@@ -57,7 +57,7 @@ public class dropItens : MonoBehaviour
         int sorteio = Random.Range(0, kDrop);
         for (int i = 0; i < itens.Length; i++)
         {
-            if (chances[i] + auxChances >= sorteio)
+            if (chances[i] + auxChances > sorteio)
             {
                 bool jaFoi = false;
                 if (itensX[i][0] != null)

@@ -19,7 +19,7 @@ public class enemyAtaque : MonoBehaviour
         transform.Translate(moverse * Time.deltaTime * plataformas.speed);
 	}
 
-    void BecameVisible()
+    void OnBecameVisible()
     {
         esteC.gravityScale = 1;
     }

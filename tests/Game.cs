@@ -1,3 +1,4 @@
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
@@ -10,6 +11,10 @@ static class Game {
     static Game() => Scenes.Register();
 
     public static void Load(string scene, int level = 0, float frame = Program.Frame) {
+        // A new game, as a fresh start of the program has it.
+        MoveJogador.telaEspecial = true;
+        mostrarMissoes.mostrado = false;
+        typeof(tiraLife).GetField("podeReviver", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, true);
         PlayerPrefs.SetInt("nvAtual", level);
         SceneManager.LoadScene(scene);
         Host.Frame(frame);
@@ -19,10 +24,10 @@ static class Game {
         for (int i = 0; i < System.Math.Round(seconds / Program.Frame); i++) Host.Frame(Program.Frame);
     }
 
-    // NewFase with the play button pressed.
+    // NewFase with the run started at once, as after a restart.
     public static MoveJogador Play(int level = 0) {
+        MoveJogador.irLogo = true;
         Load("NewFase", level);
-        Find<MoveJogador>().Vai();
         Host.Frame(Program.Frame);
         return Find<MoveJogador>();
     }
@@ -35,4 +40,21 @@ static class Game {
     }
 
     public static T Find<T>() where T : Component => Object.FindObjectOfType<T>();
+
+    // A pooled enemy (0 bola, 1 cactus, 2 stone) brought out as RespawInimigos brings them.
+    public static GameObject Spawn(int kind, Vector3 position) {
+        for (int x = 0; ; x++) {
+            var inimigo = RespawInimigos.respIn.inimigosX[kind, x];
+            if (inimigo.activeInHierarchy) continue;
+            inimigo.transform.position = position;
+            if (inimigo.tag == "Cacto") {
+                inimigo.GetComponent<enemyAtaque>().moverse = Vector3.left;
+                inimigo.GetComponent<cactoMorte>().Reviver();
+            } else {
+                inimigo.GetComponent<inimigoMorte>().Reviver();
+            }
+            inimigo.SetActive(true);
+            return inimigo;
+        }
+    }
 }

@@ -85,9 +85,11 @@ namespace UnityEngine {
             }
         }
 
-        // A deactivated object forgets that it was seen.
+        // A deactivated object forgets that it was seen, and the collisions it was told to ignore.
         internal static void Forget(GameObject o) {
-            foreach (var r in o.Tree().SelectMany(x => x.components.OfType<Renderer>())) r.seen = false;
+            var parts = o.Tree().SelectMany(x => x.components).ToHashSet();
+            foreach (var r in parts.OfType<Renderer>()) r.seen = false;
+            Physics2D.ignored.RemoveWhere(pair => parts.Contains(pair.Item1) || parts.Contains(pair.Item2));
         }
 
         // Instantiate: each component a new instance with the original's public fields; references into the
