@@ -97,7 +97,9 @@ public class NinjaTests {
         Play();
         var coleta = Find<ninjaColetaveis>();
         coleta.kunais = 0;
-        while (Find<moverObjetos>() == null) Host.Frame(Program.Frame);
+        Run(0.5f);
+        respawItens.resp.tempo = respawItens.resp.tempoX;
+        Host.Frame(Program.Frame);
         var fileira = Find<moverObjetos>();
         fileira.transform.position = Ahead(2);
         fileira.transform.eulerAngles = Vector3.zero;
