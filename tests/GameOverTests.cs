@@ -31,6 +31,7 @@ public class GameOverTests {
         Run(0.3f);
         Assert.NotEqual(rest, camera.transform.position);
 
+        fase1.fs1.PularMissao(false);
         Die();
         var ground = Object.FindObjectOfType<plataformas>().transform;
         float x = ground.position.x;
@@ -42,6 +43,10 @@ public class GameOverTests {
         Assert.True(Vida.gameOverCanvas.activeSelf);
         Assert.Equal(((int)MoveJogador.metragem).ToString(), Find<gameover>().metragem.text);
         Assert.True(Vida.continueObjeto.activeSelf);
+        var fim = Find<gameover>();
+        fim.Missoes();
+        Assert.True(fim.missoesCompletas[0].gameObject.activeSelf);
+        Assert.False(fim.missoesCompletas[1].gameObject.activeSelf);
     }
 
     [Fact]
