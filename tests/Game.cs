@@ -20,6 +20,14 @@ static class Game {
         Host.Frame(frame);
     }
 
+    // A button pressed for one frame.
+    public static void Press(string button) {
+        Host.Press(button);
+        Host.Frame(Program.Frame);
+        Host.Release(button);
+        Host.Frame(Program.Frame);
+    }
+
     public static void Run(float seconds) {
         for (int i = 0; i < System.Math.Round(seconds / Program.Frame); i++) Host.Frame(Program.Frame);
     }

@@ -7,12 +7,6 @@ public class NinjaTests {
     static Transform Ninja => Find<MoveJogador>().transform;
     static Vector3 Ahead(float x) => Ninja.position + new Vector3(x, 0);
 
-    static void Press(string button) {
-        Host.Press(button);
-        Host.Frame(Program.Frame);
-        Host.Release(button);
-        Host.Frame(Program.Frame);
-    }
 
     [Fact]
     public void JumpLiftsTheNinjaOnceAndHeLandsBackOnThePlatform() {

@@ -6,11 +6,6 @@ using Xunit;
 using static Game;
 
 public class ProgressTests {
-    static void Press(string button) {
-        Host.Press(button);
-        Host.Frame(Program.Frame);
-        Host.Release(button);
-    }
 
     static void Until(System.Func<bool> done, float seconds = 10) {
         for (float t = 0; t < seconds && !done(); t += Program.Frame) Host.Frame(Program.Frame);
@@ -38,7 +33,6 @@ public class ProgressTests {
         Run(0.1f);
         Assert.False(f.miss1C);
         Press("Jump");
-        Host.Frame(Program.Frame);
         Assert.True(f.miss1C && f.miss2C);
         Assert.Equal(speed + 4, MoveJogador.velocidadeOriginal);
         Assert.Equal(img.missCompletas[2], f.concluidas.sprite);
@@ -132,7 +126,6 @@ public class ProgressTests {
     // Both missions and the boss done, as the "Jump" key and hpBoss leave them.
     static void WinLevel() {
         Press("Jump");
-        Host.Frame(Program.Frame);
         contarMortos.BossMorto = true;
         Host.Frame(Program.Frame);
     }
@@ -211,7 +204,6 @@ public class ProgressTests {
         Assert.True(fase1.fs1.dsf2.gameObject.activeSelf);
         StartChallenge();
         Press("Jump");
-        Host.Frame(Program.Frame);
         Assert.Equal(": " + contarMortos.TodosOsMortos(), fase1.fs1.mortosText.text);
         contarMortos.inimigosMortos = 301;
         Run(0.1f);
