@@ -16,7 +16,9 @@ public static class Program {
         UnityEngine.Object.FindObjectOfType<Telas>().iniciar();
         while (Host.scene != "NewFase") Host.Frame(Frame);
         Console.WriteLine("scene: " + Host.scene);
-        UnityEngine.Object.FindObjectOfType<MoveJogador>().Vai();
+        var ninja = UnityEngine.Object.FindObjectOfType<MoveJogador>();
+        var vida = ninja.GetComponent<tiraLife>();
+        ninja.Vai();
         string seen = "";
         for (int frame = 1; frame <= seconds * 60; frame++) {
             if (frame % 80 == 0) Host.Press("Pulo");
@@ -24,8 +26,6 @@ public static class Program {
             if (frame % 100 == 0) Host.Press("Ataque");
             if (frame % 100 == 5) Host.Release("Ataque");
             Host.Frame(Frame);
-            var ninja = UnityEngine.Object.FindObjectOfType<MoveJogador>();
-            var vida = ninja.GetComponent<tiraLife>();
             if (frame % 60 == 0)
                 Console.WriteLine($"{frame / 60,3}s  metros {ninja.metros.text}  kunais {ninja.GetComponent<ninjaColetaveis>().quantasKunais.text}  vida {vida.vidaSlider.value}");
             var boss = GameObject.FindGameObjectWithTag("Boss");
