@@ -83,9 +83,7 @@ public class GameOverTests {
         Die();
         var ninja = Find<MoveJogador>();
         MoveJogador.metragem = 50;
-        Host.Press("Ataque");
-        Host.Frame(Program.Frame);
-        Host.Release("Ataque");
+        Press("Ataque");
         Run(0.1f);
         Assert.Equal("NewFase", Host.scene);
         Assert.NotSame(ninja, Find<MoveJogador>());

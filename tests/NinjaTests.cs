@@ -7,7 +7,6 @@ public class NinjaTests {
     static Transform Ninja => Find<MoveJogador>().transform;
     static Vector3 Ahead(float x) => Ninja.position + new Vector3(x, 0);
 
-
     [Fact]
     public void JumpLiftsTheNinjaOnceAndHeLandsBackOnThePlatform() {
         var ninja = Play();
