@@ -31,11 +31,15 @@ public class RunTests {
 
     [Fact]
     public void PlatformThatLeavesTheViewIsPlacedAfterTheOther() {
-        Play();
+        var ninja = Play();
         var ground = Ground();
-        Run(4);
         var (first, other) = (ground[0].transform, ground[1].transform);
+        // A step up where the ninja's platform meets the next: he lands on top of the higher one.
+        other.position = first.position + new Vector3(36, 3.5f);
+        Run(4);
         Assert.True(first.position.x > other.position.x + 30);
+        Assert.True(ninja.pisandoNoChao);
+        Assert.True(ninja.transform.position.y > other.position.y + 2);
         float angle = first.eulerAngles.z;
         Assert.True(angle <= 6 || angle >= 354);
     }

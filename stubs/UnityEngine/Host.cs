@@ -161,7 +161,7 @@ namespace UnityEngine {
                 foreach (var g in colliders) {
                     Bounds ab = a.bounds, gb = g.bounds;
                     if (g.isTrigger || g.GetComponent<Rigidbody2D>() != null || Physics2D.ignored.Contains((a, g))
-                        || !ab.Overlaps(gb) || ab.center.y < gb.center.y) continue;
+                        || !ab.Overlaps(gb) || ab.min.y < gb.min.y) continue;
                     body.transform.position += new Vector3(0, gb.max.y - ab.min.y);
                     body.velocity.y = 0;
                 }
