@@ -71,8 +71,11 @@ public class dropItens : MonoBehaviour
                             jaFoi = true;
                         }
                     }
-                    itemX.transform.position = transform.position;
-                    itemX.SetActive(true);
+                    if (jaFoi)
+                    {
+                        itemX.transform.position = transform.position;
+                        itemX.SetActive(true);
+                    }
                 }
                 if (!jaFoi)
                 {

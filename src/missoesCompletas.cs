@@ -3,6 +3,7 @@ using UnityEngine;
 public class missoesCompletas : MonoBehaviour
 {
     float time;
+    bool tocou;
     public bool mostrar;
     RectTransform move;
     float speed = -70;
@@ -21,10 +22,11 @@ public class missoesCompletas : MonoBehaviour
         {
             if (move.anchoredPosition.y > 0 && time == 0 && fase1.nivelAtual < fase1.nvMax)
             {
-                if (time == 0)
+                if (!tocou)
                 {
                     audioSour.clip = audioConcluido;
                     audioSour.Play();
+                    tocou = true;
                 }
                 move.Translate(new Vector3(0, speed * Time.deltaTime, 0));
             }
@@ -57,6 +59,7 @@ public class missoesCompletas : MonoBehaviour
                     }
                     mostrar = false;
                     time = 0;
+                    tocou = false;
                 }
         }
     }

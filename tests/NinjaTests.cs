@@ -108,14 +108,23 @@ public class NinjaTests {
 
         var vida = Find<tiraLife>();
         vida.vidaAtual = 95;
-        Collect(new[] { 0, 1 });
+        var bola = Collect(new[] { 0, 1 });
         Assert.Contains(coleta.lifeUP, coleta.som.played);
         Assert.Equal(vida.vidaMax, vida.vidaAtual);
         Assert.Equal(vida.vidaMax, vida.vidaSlider.value);
+
+        // Back and killed again while the life it dropped is still out, the bola drops a second one.
+        bola.SetActive(false);
+        bola.GetComponent<inimigoMorte>().Reviver();
+        bola.SetActive(true);
+        Host.Frame(Program.Frame);
+        bola.GetComponent<inimigoMorte>().isDie = true;
+        Host.Frame(Program.Frame);
+        Assert.Equal(2, Object.FindObjectsOfType<pegaVida>().Length);
     }
 
     // A bola with these chances is killed, and what it drops is brought to the ninja.
-    static void Collect(int[] chances) {
+    static GameObject Collect(int[] chances) {
         var bola = Spawn(0, Ahead(12));
         bola.GetComponent<dropItens>().chances = chances;
         Host.Frame(Program.Frame);
@@ -125,6 +134,7 @@ public class NinjaTests {
         var item = Object.FindObjectsOfType<Transform>().Last(t => t.gameObject.name == itens[chances[0] > 0 ? 0 : 1].name);
         item.position = Ninja.position;
         Run(0.2f);
+        return bola;
     }
 
     [Fact]

@@ -31,8 +31,9 @@ public class ProgressTests {
         float speed = MoveJogador.velocidadeOriginal;
         contarMortos.kunaisPegas = 299;
         Run(0.1f);
-        Assert.False(f.miss1C);
         Press("Jump");
+        Assert.False(f.miss1C || f.miss2C);
+        CompleteMissions();
         Assert.True(f.miss1C && f.miss2C);
         Assert.Equal(speed + 4, MoveJogador.velocidadeOriginal);
         Assert.Equal(img.missCompletas[2], f.concluidas.sprite);
@@ -40,6 +41,16 @@ public class ProgressTests {
         Assert.Equal(255, f.miss2.color.r);
         Assert.True(Find<missoesCompletas>().mostrar);
         Assert.True(RespawInimigos.chamarBoss);
+        Run(1.5f);
+        Assert.Single(f.concluidas.GetComponent<AudioSource>().played);
+    }
+
+    // The counters of every level's missions at their goals.
+    static void CompleteMissions() {
+        contarMortos.cactosMortos = contarMortos.inimigosMortos = contarMortos.pularCactos = 30;
+        contarMortos.kunaisPegas = 300;
+        contarMortos.pulaBolas = contarMortos.pedrasMortas = 40;
+        Run(2 * Program.Frame);
     }
 
     [Fact]
@@ -66,7 +77,7 @@ public class ProgressTests {
         var ninja = Tough(Running(1));
         var respaw = RespawInimigos.respIn;
         var musica = Find<Camera>().GetComponent<AudioSource>();
-        Press("Jump");
+        CompleteMissions();
         Run(1);
         Assert.True(musica.volume < 1);
         Assert.Equal(respaw.preparece, respaw.chegandoBoss.sprite);
@@ -123,9 +134,9 @@ public class ProgressTests {
         Assert.False(raio.gameObject.activeSelf);
     }
 
-    // Both missions and the boss done, as the "Jump" key and hpBoss leave them.
+    // Both missions and the boss done, as the counters and hpBoss leave them.
     static void WinLevel() {
-        Press("Jump");
+        CompleteMissions();
         contarMortos.BossMorto = true;
         Host.Frame(Program.Frame);
     }
@@ -203,7 +214,7 @@ public class ProgressTests {
         Assert.Equal(50, Find<ninjaColetaveis>().kunais);
         Assert.True(fase1.fs1.dsf2.gameObject.activeSelf);
         StartChallenge();
-        Press("Jump");
+        CompleteMissions();
         Assert.Equal(": " + contarMortos.TodosOsMortos(), fase1.fs1.mortosText.text);
         contarMortos.inimigosMortos = 301;
         Run(0.1f);

@@ -21,6 +21,16 @@ public class ScreensTests {
         Assert.Equal("Load", Host.scene);
 
         Load("Menu");
+        Find<Telas>().Fase3();
+        Run(2 * Program.Frame);
+        Assert.Equal("Fase 3", Host.scene);
+
+        Load("Menu");
+        Find<Telas>().Fase4();
+        Run(2 * Program.Frame);
+        Assert.Equal("Fase 4", Host.scene);
+
+        Load("Menu");
         Find<Telas>().credito();
         Host.Frame(Program.Frame);
         Assert.Equal("creditos", Host.scene);

@@ -20,6 +20,7 @@ public class contarMortos : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
+#if UNITY_EDITOR
         if (Input.GetButtonDown("Jump")) {
             cactosMortos = 30;
             inimigosMortos = 30;
@@ -28,6 +29,7 @@ public class contarMortos : MonoBehaviour
             pulaBolas = 40;
             pedrasMortas = 40;
         }
+#endif
     }
 
     public static void Reiniciar() {

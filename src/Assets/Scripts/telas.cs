@@ -30,11 +30,13 @@ public class Telas : MonoBehaviour
     }
     public void Fase3()
     {
+        PlayerPrefs.SetString("ondeIr", "Fase 3");
         Load();
         som.PlayOneShot(botaoIniciar);
     }
     public void Fase4()
     {
+        PlayerPrefs.SetString("ondeIr", "Fase 4");
         Load();
         som.PlayOneShot(botaoIniciar);
     }
