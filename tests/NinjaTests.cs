@@ -115,8 +115,7 @@ public class NinjaTests {
 
         // Back and killed again while the life it dropped is still out, the bola drops a second one.
         bola.SetActive(false);
-        bola.GetComponent<inimigoMorte>().Reviver();
-        bola.SetActive(true);
+        Assert.Same(bola, Spawn(0, Ahead(12)));
         Host.Frame(Program.Frame);
         bola.GetComponent<inimigoMorte>().isDie = true;
         Host.Frame(Program.Frame);
