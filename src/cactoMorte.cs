@@ -30,7 +30,7 @@ public class cactoMorte : MonoBehaviour
     }
     void Start()
     {
-        cactoMissaoCompleta = (GameObject)Instantiate(cactoMissaoCompleta.gameObject);
+        cactoMissaoCompleta = Instantiate(cactoMissaoCompleta.gameObject);
         cactoMissaoCompleta.SetActive(false);
         mesagemMissao = cactoMissaoCompleta.GetComponent<mensagensEsp>();
     }

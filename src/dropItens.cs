@@ -79,7 +79,7 @@ public class dropItens : MonoBehaviour
                 }
                 if (!jaFoi)
                 {
-                    itensX[i][quantosForam[i]] = (GameObject)Instantiate(itens[i], new Vector3(transform.position.x, transform.position.y, 0), Quaternion.identity);
+                    itensX[i][quantosForam[i]] = Instantiate(itens[i], new Vector3(transform.position.x, transform.position.y, 0), Quaternion.identity);
                     quantosForam[i]++;
                 }
                 i = itens.Length;

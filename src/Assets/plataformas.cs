@@ -18,7 +18,7 @@ public class plataformas : MonoBehaviour {
 
 	
 	void Start(){
-		outra = (plataformas) outraPlataforma.GetComponent ("plataformas");
+		outra = outraPlataforma.GetComponent<plataformas>();
 
 		plataformaAngulo = new Vector3(-Mathf.Cos (anguloInf * Mathf.PI/180),Mathf.Sin (anguloInf * Mathf.PI/180),0);
 	}
