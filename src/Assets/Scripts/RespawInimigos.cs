@@ -58,10 +58,8 @@ public class RespawInimigos : MonoBehaviour
             }
         }
         for (int x = 0; x < bosses.Length; x ++) {
-            {
-                bosses[x] = Instantiate(bosses[x], Vector3.zero, Quaternion.identity);
-                bosses[x].SetActive(false);
-            }
+            bosses[x] = Instantiate(bosses[x], Vector3.zero, Quaternion.identity);
+            bosses[x].SetActive(false);
         }
     }
 

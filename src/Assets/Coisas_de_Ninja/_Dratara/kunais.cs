@@ -28,7 +28,7 @@ public class kunais : MonoBehaviour {
                 lerp = 0f;
                 gameObject.SetActive(false);
             } else if (lerp == 0f) {
-                posi0 = transform.transform.position;
+                posi0 = transform.position;
             }
             lerp += Time.deltaTime * 4;
             ondeIr = go.transform.position;
@@ -42,11 +42,8 @@ public class kunais : MonoBehaviour {
             ninjaColetaveis ninja = coll.gameObject.GetComponent<ninjaColetaveis>();
             ninja.PegouKunais(quantas, scoreGanho);
             pegado = true;
-            float x, y;
-            x = transform.localPosition.x;
-            y = transform.localPosition.y;
-            ondeIr.x = x;
-            ondeIr.y = y;
+            ondeIr.x = transform.localPosition.x;
+            ondeIr.y = transform.localPosition.y;
             contarMortos.kunaisPegas += 1;
         } else {
             if (coll.gameObject.tag == "Chao") {

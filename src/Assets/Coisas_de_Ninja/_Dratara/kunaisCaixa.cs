@@ -49,11 +49,8 @@ public class kunaisCaixa : MonoBehaviour {
             ninjaColetaveis ninja = coll.gameObject.GetComponent<ninjaColetaveis>();
             ninja.PegouKunais(quantas, scoreGanho);
             pegado = true;
-            float x, y;
-            x = transform.localPosition.x;
-            y = transform.localPosition.y;
-            ondeIr.x = x;
-            ondeIr.y = y;
+            ondeIr.x = transform.localPosition.x;
+            ondeIr.y = transform.localPosition.y;
             contarMortos.kunaisPegas += quantas;
             ninjaColetaveis.CaixaPega(coll.transform.position);
         } 
