@@ -11,7 +11,7 @@ public class cameraSeguir : MonoBehaviour{
 
 
     private float alt;
-    private float larq; 
+    private float larg; 
     private static float time;
     // Start is called before the first frame update
     void Start()
@@ -44,12 +44,12 @@ public class cameraSeguir : MonoBehaviour{
                 Tremer();
             }
             else {
-                if (alt != 0 || larq != 0) {
+                if (alt != 0 || larg != 0) {
                 alt = 0;
-                larq = 0;
+                larg = 0;
                 }
             }
-           posFoco = new Vector3(posX + larq, posY + alt,transform.position.z);
+           posFoco = new Vector3(posX + larg, posY + alt,transform.position.z);
             aCamera.transform.position = Vector3.Lerp(transform.position,posFoco,0.01f);
         }
         
@@ -57,7 +57,7 @@ public class cameraSeguir : MonoBehaviour{
 
     void Tremer() {
         alt = Random.Range(-10f, 10f);
-        larq = Random.Range(-10f, 10f);
+        larg = Random.Range(-10f, 10f);
     }
 
     public static void Tremida(float t) {

@@ -149,7 +149,7 @@ public class fase1 : MonoBehaviour {
                     tempoText.transform.parent.gameObject.SetActive(true);
                 }
                 tempoSobre -= Time.deltaTime;
-                AtulalizarTempo();
+                AtualizarTempo();
                 if (tempoSobre <= 60 && !respawnoBoss) {
                     RespawInimigos.chamarBoss = true;
                     respawnoBoss = true;
@@ -187,7 +187,7 @@ public class fase1 : MonoBehaviour {
                     tempoText.transform.parent.gameObject.SetActive(true);
                 }
                 tempoSobre -= Time.deltaTime;
-                AtulalizarTempo();
+                AtualizarTempo();
                 if (tempoSobre <= 60 && !respawnoBoss) {
                     RespawInimigos.chamarBoss = true;
                     respawnoBoss = true;
@@ -225,7 +225,7 @@ public class fase1 : MonoBehaviour {
         }
     }
 
-    void AtulalizarTempo() {
+    void AtualizarTempo() {
         int min = (int)(tempoSobre/60);
         int seg = (int)(tempoSobre % 60);
 

@@ -20,7 +20,7 @@ public class faseCompleta : MonoBehaviour
     private Animator anima;
     private Vector2[] pos0 = new Vector2[3];
     private float tTremer;
-    private bool nomalizar;
+    private bool normalizar;
     public RectTransform continuar;
     // Start is called before the first frame update
     void Awake()
@@ -36,16 +36,16 @@ public class faseCompleta : MonoBehaviour
 
     void Update() {
         if (tTremer > 0) {
-            if (!nomalizar) {
-                nomalizar = true;
+            if (!normalizar) {
+                normalizar = true;
             }
             tTremer -= Time.deltaTime;
             float posX = Random.Range(-5f, 5f);
             float posY = Random.Range(-5f, 5f);
             MoverBotoes(posX, posY);
         } else {
-            if (nomalizar) {
-                nomalizar = false;
+            if (normalizar) {
+                normalizar = false;
                 MoverBotoes(0, 0);
                 anima.enabled = true;
             }
